@@ -68,6 +68,9 @@ public class MainMenuScript : MonoBehaviour
         InfoBack.SetActive(false);
         InfoGround.SetActive(false);
         InfoText.SetActive(false);
+        // HideClaimb saved HH as 1, so the claim panel stays hidden.
+        if (PlayerPrefs.GetInt("HH") == 1)
+            HHstuff.SetActive(false);
         
         // Indices 0 to 102 pick a sprite straight from Skins, so that array needs at least 103
         // entries.

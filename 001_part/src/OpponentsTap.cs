@@ -38,9 +38,12 @@ public class OpponentsTap : MonoBehaviour
     }
     public virtual void OverUnder()
     {
-        // Only sets the flag, and only once.
+        // Ends the run only once: every receiver under SendGameEndTo gets GameOver.
         if (!MessageSent)
+        {
             MessageSent = true;
+            SendGameEndTo.BroadcastMessage("GameOver");
+        }
     }
     public virtual IEnumerator OnTriggerEnter2D(Collider2D other)
     {
@@ -52,6 +55,13 @@ public class OpponentsTap : MonoBehaviour
             GameIsOver = true;
             rotateForce = -150.1f;
             GetComponent<AudioSource>().PlayOneShot(HitAWall);
+            SendGameEndTo.BroadcastMessage("GameOver");
+        }
+        else if (other.gameObject.tag == "Cap")
+        {
+            // A cap is counted, not scored, and taken off the screen.
+            SendScoreTo.SendMessage("OneCap");
+            Destroy(other.gameObject);
         }
         else if (!GameIsOver && !MessageScoreSent)
         {
