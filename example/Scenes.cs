@@ -101,6 +101,8 @@ public static class Scenes
 		Obj("Hat", null, typeof(hatScript), typeof(Rigidbody2D));
 		Obj("Effects", null, typeof(Fade), typeof(FadingTextUp), typeof(PassGameOve));
 		Fill();
+		// Shown by ButtonsAndScore.Start only while an XP boost lasts.
+		score.XPBstuff.SetActive(false);
 	}
 
 	static void Shop()
