@@ -63,7 +63,9 @@ public static class Scenes
 	{
 		// The root that the knife's game over is broadcast to.
 		GameObject game = Obj("Game", null);
-		GameObject money = Obj("ScreenMoney", Engine.Prefab("Prefabs"), typeof(TextMesh), typeof(Fade1));
+		// Prefabs stay outside the scene until they are instantiated.
+		GameObject prefabs = Engine.Prefab("Prefabs");
+		GameObject money = Obj("ScreenMoney", prefabs, typeof(TextMesh), typeof(Fade1));
 		money.GetComponent<Fade1>().FadingText = money.GetComponent<TextMesh>();
 		GameObject holder = Obj("GUIScriptHolder", game, typeof(ButtonsAndScore), typeof(MultiplayerGUI), typeof(AudioSource));
 		ButtonsAndScore score = holder.GetComponent<ButtonsAndScore>();
@@ -78,14 +80,14 @@ public static class Scenes
 		spawner.MinHeight = -2;
 		spawner.MaxHeight = 2;
 		score.SpawnReference = spawner;
-		spawner.Wall = Obj("Wall", money.transform.parent.gameObject, typeof(ScrollaWall));
+		spawner.Wall = Obj("Wall", prefabs, typeof(ScrollaWall));
 		GameObject top = Obj("WallTop", spawner.Wall, typeof(Collider2D));
 		GameObject bottom = Obj("WallBottom", spawner.Wall, typeof(Collider2D));
 		top.tag = bottom.tag = "Wall";
 		top.transform.position = new Vector3(0, 4, 0);
 		bottom.transform.position = new Vector3(0, -4, 0);
 		Obj("Gap", spawner.Wall, typeof(Collider2D));
-		spawner.Cap = Obj("Cap", money.transform.parent.gameObject, typeof(ScrollaWall), typeof(Collider2D));
+		spawner.Cap = Obj("Cap", prefabs, typeof(ScrollaWall), typeof(Collider2D));
 		spawner.Cap.tag = "Cap";
 		foreach (GameObject wall in new[] { spawner.Wall, spawner.Cap })
 			wall.GetComponent<ScrollaWall>().ScrollSpeed = 3;

@@ -126,8 +126,7 @@ namespace UnityEngine
 			Component component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
 			components.Add(component);
-			if (transform != null)
-				Engine.Awaken(this);
+			Engine.Awaken(this);
 			return component;
 		}
 
@@ -185,16 +184,9 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 
-		public string tag => gameObject.tag;
-
 		public T GetComponent<T>() where T : class
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 	}
 
