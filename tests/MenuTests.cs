@@ -111,10 +111,12 @@ public class MenuTests : GameTest
 		Assert.Equal(locked, Menu().LockMMTextNotify.activeSelf);
 	}
 
-	[Fact]
-	public void VersusMatchesCountsDownAndShowsTheOpponentsSkins()
+	[Theory]
+	[InlineData(4, "Skins4")]
+	[InlineData(1005, "1005")]
+	public void VersusMatchesCountsDownAndShowsTheOpponentsSkins(int skin, string mine)
 	{
-		PlayerPrefs.SetInt("SkinN", 4);
+		PlayerPrefs.SetInt("SkinN", skin);
 		Open();
 		MainMenuScript menu = Menu();
 		Do("press ShowVersus", "press MatchMaking");
@@ -134,8 +136,8 @@ public class MenuTests : GameTest
 		Assert.Equal("Skins7", menu.Opponents1Skin.sprite.name);
 		Assert.Equal("Skins9", menu.Opponents2Skin.sprite.name);
 		Assert.Equal("Skins9", menu.OpponentsKnifeSprite.sprite.name);
-		Assert.Equal("Skins4", menu.MySkin1.sprite.name);
-		Assert.Equal("Skins4", menu.MySkin2.sprite.name);
+		Assert.Equal(mine, menu.MySkin1.sprite.name);
+		Assert.Equal(mine, menu.MySkin2.sprite.name);
 		Do("press CancelLobby");
 		Assert.False(menu.VersusStuff2.activeSelf);
 		Do("press Lobby");

@@ -86,7 +86,10 @@ public class ShopTests : GameTest
 	[InlineData(3, "BSC32", 1, "EquipAk", 3)]
 	[InlineData(3, "CAP3", 10, "EquipFALL", 104)]
 	[InlineData(11, "BSC111", 1, "EquipAk", 1002)]
+	[InlineData(11, "KU11", 1, "Skin", 1000)]
+	[InlineData(11, "KU11", 1, "SkinBuy3", 1008)]
 	[InlineData(0, "BUY01", 1, "EquipGolden", 74)]
+	[InlineData(11, "BUY111", 1, "EquipGolden", 1009)]
 	public void EquippingAnUnlockedSkinWritesItsId(int knife, string key, int value, string equip, int skin)
 	{
 		PlayerPrefs.SetInt("KU" + knife, 1);

@@ -233,10 +233,10 @@ public class ButtonsAndScore : MonoBehaviour
 			EXPatStart = PlayerPrefs.GetInt("KXP" + EquipedKnife);
 			
 			// Sorts the knife's stored experience into the reward tier it is heading for: up to
-			// 1250 is 0, 1251–2750 is 1, 2751–4500 is 2, 4501–6500 is 3, 6501–8749 is 4, and 8750
-			// or more is 5 (no reward). GameOver checks the same limits, so a bonus is paid only
+			// 1250 is 0, 1251–2750 is 1, 2751–4500 is 2, 4501–6500 is 3, 6501–8750 is 4, and above
+			// 8750 is 5 (no reward). GameOver checks the same limits, so a bonus is paid only
 			// in the run that crosses one.
-			if (EXPatStart < 8750)	if (EXPatStart > 1250)	if (EXPatStart > 2750)	if (EXPatStart > 4500)	if (EXPatStart > 6500)	
+			if (EXPatStart <= 8750)	if (EXPatStart > 1250)	if (EXPatStart > 2750)	if (EXPatStart > 4500)	if (EXPatStart > 6500)	
 											TypeOfEXPreward = 4;	else	TypeOfEXPreward = 3;	else	TypeOfEXPreward = 2;	else	TypeOfEXPreward = 1;	else	TypeOfEXPreward = 0;
 									else
 									TypeOfEXPreward = 5;

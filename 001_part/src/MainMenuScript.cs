@@ -206,17 +206,16 @@ public class MainMenuScript : MonoBehaviour
     {
         Opponents1Skin.sprite = Skins[skin];
         OpponentsKnifeSprite.sprite = Skins[skin];
-        // Both skin methods index Skins with SkinN directly, which works only for values 0 to 102,
-        // unlike Start.
-        MySkin2.sprite = Skins[PlayerPrefs.GetInt("SkinN")];
-        MyKnifeSprite.sprite = Skins[PlayerPrefs.GetInt("SkinN")];
+        // Both skin methods show the player's own knife as Start chose it from SkinN.
+        MySkin2.sprite = Knife.sprite;
+        MyKnifeSprite.sprite = Knife.sprite;
     }
     public virtual void OpponentsSkin2(int skin)
     {
         Opponents2Skin.sprite = Skins[skin];
         OpponentsKnifeSprite.sprite = Skins[skin];
-        MySkin1.sprite = Skins[PlayerPrefs.GetInt("SkinN")];
-        MyKnifeSprite.sprite = Skins[PlayerPrefs.GetInt("SkinN")];
+        MySkin1.sprite = Knife.sprite;
+        MyKnifeSprite.sprite = Knife.sprite;
     }
     public virtual void OpponentsRank1(int rank)
     {

@@ -42,6 +42,7 @@ public class OpponentsTap : MonoBehaviour
         if (!MessageSent)
         {
             MessageSent = true;
+            GameIsOver = true;
             SendGameEndTo.BroadcastMessage("GameOver");
         }
     }

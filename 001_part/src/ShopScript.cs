@@ -734,8 +734,9 @@ public class ShopScript : MonoBehaviour
   {
     if (PlayerPrefs.GetInt("BUY" + shopScroll + "1") == 1)
     {
-      KnifeR.sprite = Skins[shopScroll + 74];
+      KnifeR.sprite = shopScroll == 11 ? Resources.Load("1009", typeof(Sprite)) as Sprite : Skins[shopScroll + 74];
       Skinlal = shopScroll + 74;
+      if (shopScroll == 11) Skinlal = 1009;
     }
   }
 
@@ -789,7 +790,7 @@ public class ShopScript : MonoBehaviour
   {
     if (PlayerPrefs.GetInt("CAN") >= shopScroll * 5)
     {
-      KnifeR.sprite = Resources.Load("HNY" + shopScroll, typeof(Sprite)) as Sprite;
+      KnifeR.sprite = Resources.Load(shopScroll == 11 ? "1012" : "HNY" + shopScroll, typeof(Sprite)) as Sprite;
       Skinlal = shopScroll + 110;
       if (shopScroll == 11) Skinlal = 1012;
     }
@@ -877,7 +878,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
         Skinlal = shopScroll;
-        KnifeR.sprite = Skins[shopScroll];
+        if (shopScroll == 11) Skinlal = 1000;
+        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
 
     if (shopScroll == 0)
@@ -898,7 +900,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
       Skinlal = shopScroll + 9;
-      KnifeR.sprite = Skins[Skinlal];
+      if (shopScroll == 11) Skinlal = 1002;
+      KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
   }
 
@@ -907,7 +910,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
       Skinlal = shopScroll + 63;
-      KnifeR.sprite = Skins[Skinlal];
+      if (shopScroll == 11) Skinlal = 1001;
+      KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
   }
 
@@ -916,7 +920,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
         Skinlal = shopScroll + 18;
-        KnifeR.sprite = Skins[Skinlal];
+        if (shopScroll == 11) Skinlal = 1003;
+        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
   }
 
@@ -925,7 +930,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
         Skinlal = shopScroll + 27;
-        KnifeR.sprite = Skins[Skinlal];
+        if (shopScroll == 11) Skinlal = 1004;
+        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
   }
 
@@ -934,7 +940,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
         Skinlal = shopScroll + 36;
-        KnifeR.sprite = Skins[Skinlal];
+        if (shopScroll == 11) Skinlal = 1005;
+        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
   }
 
@@ -943,7 +950,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
         Skinlal = shopScroll + 45;
-        KnifeR.sprite = Skins[Skinlal];
+        if (shopScroll == 11) Skinlal = 1006;
+        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
   }
 
@@ -952,7 +960,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
         Skinlal = shopScroll + 54;
-        KnifeR.sprite = Skins[Skinlal];
+        if (shopScroll == 11) Skinlal = 1007;
+        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
   }
 
@@ -961,7 +970,8 @@ public class ShopScript : MonoBehaviour
     if (shopScroll != 0 && shopScroll != 1)
     {
         Skinlal = shopScroll + 92;
-        KnifeR.sprite = Skins[Skinlal];
+        if (shopScroll == 11) Skinlal = 1008;
+        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
     }
   }
 
