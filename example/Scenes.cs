@@ -74,7 +74,7 @@ public static class Scenes
 		score.ScreenMoneyMesh = money.GetComponent<TextMesh>();
 		holder.GetComponent<MultiplayerGUI>().GuiStuff = Obj("GuiStuff", holder, typeof(msg));
 		Quad(game);
-		m spawner = Obj("Spawner", game, typeof(m)).GetComponent<m>();
+		WallSpawner spawner = Obj("Spawner", game, typeof(WallSpawner)).GetComponent<WallSpawner>();
 		spawner.transform.position = new Vector3(8, 0, 0);
 		spawner.SpawnTime = 1.5f;
 		spawner.MinHeight = -2;

@@ -54,7 +54,7 @@ public class ButtonsAndScore : MonoBehaviour
 	public int EquipedKnife;
 	public int EXPatStart;
 	public int TypeOfEXPreward;
-	public m SpawnReference;
+	public WallSpawner SpawnReference;
 	
 	public GameObject CapsIconObj;
 	public Text CapsTxt;

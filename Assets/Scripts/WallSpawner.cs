@@ -5,7 +5,7 @@ using UnityEngine;
 /// random height, as a child of this object so that the GameOver broadcast reaches it.
 /// </summary>
 [System.Serializable]
-public class m : MonoBehaviour
+public class WallSpawner : MonoBehaviour
 {
 	public GameObject Wall;
 	public GameObject Cap;
