@@ -77,7 +77,7 @@ public class ShopScript : MonoBehaviour
   /// Id of the skin currently previewed. OnBuy writes this value to "SkinN". Knife 11 uses ids from
   /// 1000 upward, so they cannot collide with Skins indexes.
   /// </summary>
-  int Skinlal;
+  int SelectedSkin;
   public Image KnifeR;
   public Transform Knife;
   /// <summary>
@@ -148,14 +148,14 @@ public class ShopScript : MonoBehaviour
 	{
     XPstuff.SetActive(false);
     BuySkinDg.SetActive(false);
-    // The equipped skin id comes from the device and uses the same numbering as Skinlal.
+    // The equipped skin id comes from the device and uses the same numbering as SelectedSkin.
     NShop = PlayerPrefs.GetInt("SkinN");
     KnifeR.sprite = Skins[shopScroll];
     KnifePrew.sprite = Skins[shopScroll];
     // Index 66 is used as the standard preview sprite. It falls inside the +63 block, at
     // shopScroll 3.
     KnifePrewStandart.sprite = Skins[66];
-    Skinlal = shopScroll;
+    SelectedSkin = shopScroll;
     KnifeR.sprite = Skins[shopScroll];
     KnifePrew.sprite = Skins[shopScroll];
     KnifePrew1.sprite = Skins[shopScroll + 9];
@@ -235,7 +235,7 @@ public class ShopScript : MonoBehaviour
     }
 
     // The button shows the equipped colour only when the previewed id matches the saved one.
-    if (Skinlal == PlayerPrefs.GetInt("SkinN"))
+    if (SelectedSkin == PlayerPrefs.GetInt("SkinN"))
     {
       BuyEquipImageButton.color = EquipedColor;
     }
@@ -379,7 +379,7 @@ public class ShopScript : MonoBehaviour
     if (shopScroll > 0)
     {
       shopScroll--;
-      Skinlal = shopScroll;
+      SelectedSkin = shopScroll;
 
       if (shopScroll > 1)
       {
@@ -477,9 +477,9 @@ public class ShopScript : MonoBehaviour
     if (shopScroll < 11)
     {
       shopScroll++;
-      Skinlal = shopScroll;
+      SelectedSkin = shopScroll;
       // Knife 11's base id is 1000, which matches its Resources sprite name.
-      if (shopScroll == 11) Skinlal = 1000;
+      if (shopScroll == 11) SelectedSkin = 1000;
       if (shopScroll > 1)
       {
         CandiesText.text = "" + (shopScroll * 5);
@@ -590,18 +590,18 @@ public class ShopScript : MonoBehaviour
         if (shopScroll == 11)
         {
           KnifeR.sprite = Resources.Load("1000", typeof(Sprite)) as Sprite;
-          Skinlal = 1000;
+          SelectedSkin = 1000;
         }
         else
         {
           KnifeR.sprite = Skins[shopScroll];
-          Skinlal = shopScroll;
+          SelectedSkin = shopScroll;
         }
     }
     else
     {
       KnifeR.sprite = Skins[shopScroll];
-      Skinlal = shopScroll;
+      SelectedSkin = shopScroll;
     }
   }
 
@@ -611,12 +611,12 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1001", typeof(Sprite)) as Sprite;
-        Skinlal = 1001;
+        SelectedSkin = 1001;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 63];
-        Skinlal = shopScroll + 63;
+        SelectedSkin = shopScroll + 63;
       }
   }
 
@@ -626,12 +626,12 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1002", typeof(Sprite)) as Sprite;
-        Skinlal = 1002;
+        SelectedSkin = 1002;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 9];
-        Skinlal = shopScroll + 9;
+        SelectedSkin = shopScroll + 9;
       }
   }
 
@@ -641,12 +641,12 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1003", typeof(Sprite)) as Sprite;
-        Skinlal = 1003;
+        SelectedSkin = 1003;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 18];
-        Skinlal = shopScroll + 18;
+        SelectedSkin = shopScroll + 18;
       }
   }
 
@@ -656,12 +656,12 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1004", typeof(Sprite)) as Sprite;
-        Skinlal = 1004;
+        SelectedSkin = 1004;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 27];
-        Skinlal = shopScroll + 27;
+        SelectedSkin = shopScroll + 27;
       }
   }
 
@@ -671,12 +671,12 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1005", typeof(Sprite)) as Sprite;
-        Skinlal = 1005;
+        SelectedSkin = 1005;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 36];
-        Skinlal = shopScroll + 36;
+        SelectedSkin = shopScroll + 36;
       }
   }
 
@@ -686,13 +686,13 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1006", typeof(Sprite)) as Sprite;
-        Skinlal = 1006;
+        SelectedSkin = 1006;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 45];
 
-        Skinlal = shopScroll + 45;
+        SelectedSkin = shopScroll + 45;
       }
   }
   public virtual void EquipSkinBuy22()
@@ -701,13 +701,13 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1007", typeof(Sprite)) as Sprite;
-        Skinlal = 1007;
+        SelectedSkin = 1007;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 54];
 
-        Skinlal = shopScroll + 54;
+        SelectedSkin = shopScroll + 54;
       }
   }
 
@@ -717,13 +717,13 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1008", typeof(Sprite)) as Sprite;
-        Skinlal = 1008;
+        SelectedSkin = 1008;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 92];
 
-        Skinlal = shopScroll + 92;
+        SelectedSkin = shopScroll + 92;
       }
   }
 
@@ -735,8 +735,8 @@ public class ShopScript : MonoBehaviour
     if (PlayerPrefs.GetInt("BUY" + shopScroll + "1") == 1)
     {
       KnifeR.sprite = shopScroll == 11 ? Resources.Load("1009", typeof(Sprite)) as Sprite : Skins[shopScroll + 74];
-      Skinlal = shopScroll + 74;
-      if (shopScroll == 11) Skinlal = 1009;
+      SelectedSkin = shopScroll + 74;
+      if (shopScroll == 11) SelectedSkin = 1009;
     }
   }
 
@@ -746,12 +746,12 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1009", typeof(Sprite)) as Sprite;
-        Skinlal = 1009;
+        SelectedSkin = 1009;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 74];
-        Skinlal = shopScroll + 74;
+        SelectedSkin = shopScroll + 74;
       }
   }
 
@@ -761,12 +761,12 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1010", typeof(Sprite)) as Sprite;
-        Skinlal = 1010;
+        SelectedSkin = 1010;
       }
       else
       {
         KnifeR.sprite = Skins[shopScroll + 83];
-        Skinlal = shopScroll + 83;
+        SelectedSkin = shopScroll + 83;
       }
   }
 
@@ -776,13 +776,13 @@ public class ShopScript : MonoBehaviour
       if (shopScroll == 11)
       {
         KnifeR.sprite = Resources.Load("1011", typeof(Sprite)) as Sprite;
-        Skinlal = 1011;
+        SelectedSkin = 1011;
       }
       else
       {
         KnifeR.sprite = Resources.Load("FL" + shopScroll, typeof(Sprite)) as Sprite;
         // Seasonal ids sit beyond the Skins blocks: +101 for fall and +110 for new-year skins.
-        Skinlal = shopScroll + 101;
+        SelectedSkin = shopScroll + 101;
       }
   }
 
@@ -791,8 +791,8 @@ public class ShopScript : MonoBehaviour
     if (PlayerPrefs.GetInt("CAN") >= shopScroll * 5)
     {
       KnifeR.sprite = Resources.Load(shopScroll == 11 ? "1012" : "HNY" + shopScroll, typeof(Sprite)) as Sprite;
-      Skinlal = shopScroll + 110;
-      if (shopScroll == 11) Skinlal = 1012;
+      SelectedSkin = shopScroll + 110;
+      if (shopScroll == 11) SelectedSkin = 1012;
     }
   }
 
@@ -807,7 +807,7 @@ public class ShopScript : MonoBehaviour
         if (PlayerPrefs.GetInt("KU" + shopScroll) == 1)
         {
           GetComponent<AudioSource>().PlayOneShot(Equip);
-          NShop = Skinlal;
+          NShop = SelectedSkin;
           PlayerPrefs.SetInt("SkinN", NShop);
         }
         else
@@ -861,14 +861,14 @@ public class ShopScript : MonoBehaviour
         if (PlayerPrefs.GetInt("KU" + shopScroll) == 1)
         {
           GetComponent<AudioSource>().PlayOneShot(Equip);
-          NShop = Skinlal;
+          NShop = SelectedSkin;
           PlayerPrefs.SetInt("SkinN", NShop);
         }
     }
     else
     {
       GetComponent<AudioSource>().PlayOneShot(Equip);
-      NShop = Skinlal;
+      NShop = SelectedSkin;
       PlayerPrefs.SetInt("SkinN", NShop);
     }
   }
@@ -877,20 +877,20 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-        Skinlal = shopScroll;
-        if (shopScroll == 11) Skinlal = 1000;
-        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+        SelectedSkin = shopScroll;
+        if (shopScroll == 11) SelectedSkin = 1000;
+        KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
 
     if (shopScroll == 0)
     {
-      Skinlal = shopScroll;
+      SelectedSkin = shopScroll;
       KnifeR.sprite = Skins[0];
     }
 
     if (shopScroll == 1)
     {
-      Skinlal = shopScroll;
+      SelectedSkin = shopScroll;
       KnifeR.sprite = Skins[1];
     }
   }
@@ -899,9 +899,9 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-      Skinlal = shopScroll + 9;
-      if (shopScroll == 11) Skinlal = 1002;
-      KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+      SelectedSkin = shopScroll + 9;
+      if (shopScroll == 11) SelectedSkin = 1002;
+      KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
   }
 
@@ -909,9 +909,9 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-      Skinlal = shopScroll + 63;
-      if (shopScroll == 11) Skinlal = 1001;
-      KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+      SelectedSkin = shopScroll + 63;
+      if (shopScroll == 11) SelectedSkin = 1001;
+      KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
   }
 
@@ -919,9 +919,9 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-        Skinlal = shopScroll + 18;
-        if (shopScroll == 11) Skinlal = 1003;
-        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+        SelectedSkin = shopScroll + 18;
+        if (shopScroll == 11) SelectedSkin = 1003;
+        KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
   }
 
@@ -929,9 +929,9 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-        Skinlal = shopScroll + 27;
-        if (shopScroll == 11) Skinlal = 1004;
-        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+        SelectedSkin = shopScroll + 27;
+        if (shopScroll == 11) SelectedSkin = 1004;
+        KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
   }
 
@@ -939,9 +939,9 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-        Skinlal = shopScroll + 36;
-        if (shopScroll == 11) Skinlal = 1005;
-        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+        SelectedSkin = shopScroll + 36;
+        if (shopScroll == 11) SelectedSkin = 1005;
+        KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
   }
 
@@ -949,9 +949,9 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-        Skinlal = shopScroll + 45;
-        if (shopScroll == 11) Skinlal = 1006;
-        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+        SelectedSkin = shopScroll + 45;
+        if (shopScroll == 11) SelectedSkin = 1006;
+        KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
   }
 
@@ -959,9 +959,9 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-        Skinlal = shopScroll + 54;
-        if (shopScroll == 11) Skinlal = 1007;
-        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+        SelectedSkin = shopScroll + 54;
+        if (shopScroll == 11) SelectedSkin = 1007;
+        KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
   }
 
@@ -969,9 +969,9 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll != 0 && shopScroll != 1)
     {
-        Skinlal = shopScroll + 92;
-        if (shopScroll == 11) Skinlal = 1008;
-        KnifeR.sprite = Skinlal > 999 ? Resources.Load("" + Skinlal, typeof(Sprite)) as Sprite : Skins[Skinlal];
+        SelectedSkin = shopScroll + 92;
+        if (shopScroll == 11) SelectedSkin = 1008;
+        KnifeR.sprite = SelectedSkin > 999 ? Resources.Load("" + SelectedSkin, typeof(Sprite)) as Sprite : Skins[SelectedSkin];
     }
   }
 
@@ -979,12 +979,12 @@ public class ShopScript : MonoBehaviour
   {
     if (shopScroll == 0)
     {
-        Skinlal = 74;
+        SelectedSkin = 74;
         KnifeR.sprite = Skins[74];
     }
     if (shopScroll == 1)
     {
-        Skinlal = 75;
+        SelectedSkin = 75;
         KnifeR.sprite = Skins[75];
     }
   }
