@@ -46,47 +46,47 @@ public class BackgroundScroll : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if (((string)Application.loadedLevelName == "MainMenu"))
+		if (Application.loadedLevelName == "MainMenu")
 		{
 			// Range with int bounds excludes the upper bound, so the theme is 0 to 5, one per
 			// asset set.
 			this.IntType = UnityEngine.Random.Range(0, 6);
 			// Stored so GameLevel and ChangeLevel reuse the theme chosen in the menu.
 			PlayerPrefs.SetInt("LType", this.IntType);
-			((Renderer)this.GetComponent<Renderer>()).sharedMaterial.mainTexture = ((Texture)Resources.Load("B" + IntType));
-			this.Wall.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.DownHill.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.UpHill.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
+			this.GetComponent<Renderer>().sharedMaterial.mainTexture = (Texture)Resources.Load("B" + IntType);
+			this.Wall.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.DownHill.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.UpHill.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
 			// The middle hills take their sprite from this array, so it needs at least six
 			// entries.
-			this.MidHill.sprite = ((Sprite)this.MidMapTypeWall[this.IntType]);
-			this.DownHill2.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.UpHill2.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.MidHill2.sprite = ((Sprite)this.MidMapTypeWall[this.IntType]);
-			this.TopLeftHill.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.BotLeftHill.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.TopLeftHill2.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.BotLeftHill2.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
+			this.MidHill.sprite = this.MidMapTypeWall[this.IntType];
+			this.DownHill2.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.UpHill2.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.MidHill2.sprite = this.MidMapTypeWall[this.IntType];
+			this.TopLeftHill.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.BotLeftHill.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.TopLeftHill2.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.BotLeftHill2.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
 		}
-		if (((string)Application.loadedLevelName == "GameLevel"))
+		if (Application.loadedLevelName == "GameLevel")
 		{
 			// Defaults to 0 if no menu ever stored a theme.
 			this.IntType = PlayerPrefs.GetInt("LType");
-			((Renderer)this.GetComponent<Renderer>()).sharedMaterial.mainTexture = ((Texture)Resources.Load("B" + IntType));
-			this.Wall.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.DownHill.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.UpHill.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.MidHill.sprite = ((Sprite)this.MidMapTypeWall[this.IntType]);
-			this.DownHill2.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.UpHill2.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.MidHill2.sprite = ((Sprite)this.MidMapTypeWall[this.IntType]);
-			this.TopLeftHill.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.BotLeftHill.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.TopLeftHill2.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
-			this.BotLeftHill2.sprite = ((Sprite)((Sprite)Resources.Load("W" + IntType, typeof(Sprite)) as Sprite));
+			this.GetComponent<Renderer>().sharedMaterial.mainTexture = (Texture)Resources.Load("B" + IntType);
+			this.Wall.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.DownHill.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.UpHill.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.MidHill.sprite = this.MidMapTypeWall[this.IntType];
+			this.DownHill2.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.UpHill2.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.MidHill2.sprite = this.MidMapTypeWall[this.IntType];
+			this.TopLeftHill.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.BotLeftHill.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.TopLeftHill2.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
+			this.BotLeftHill2.sprite = Resources.Load("W" + IntType, typeof(Sprite)) as Sprite;
 			// Only GameLevel sets LetterA, so LetterType needs six entries, while the menu scene
 			// may leave LetterA unassigned.
-			this.LetterA.sprite = ((Sprite)this.LetterType[this.IntType]);
+			this.LetterA.sprite = this.LetterType[this.IntType];
 		}
 	}
 
@@ -101,7 +101,7 @@ public class BackgroundScroll : MonoBehaviour
 			// One full texture width scrolls every ten seconds, e.g. at 13 s the offset is 0.3.
 			this.y = Mathf.Repeat(Time.time * 0.1f, 1f);
 			this.offset = new Vector2(this.y, 0f);
-			((Renderer)((MonoBehaviour)this).GetComponent<Renderer>()).sharedMaterial.SetTextureOffset("_MainTex", this.offset);
+			this.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", this.offset);
 		}
 	}
 
@@ -116,17 +116,17 @@ public class BackgroundScroll : MonoBehaviour
 		// Otherwise 0 would cascade to 0 again.
 		this.IntType = PlayerPrefs.GetInt("LType");
 		// Cycles 0→1→…→5→0. Values outside 0 to 5 are left unchanged.
-		if (((int)this.IntType == 0))
+		if (this.IntType == 0)
 			PlayerPrefs.SetInt("LType", 1);
-		if (((int)this.IntType == 1))
+		if (this.IntType == 1)
 			PlayerPrefs.SetInt("LType", 2);
-		if (((int)this.IntType == 2))
+		if (this.IntType == 2)
 			PlayerPrefs.SetInt("LType", 3);
-		if (((int)this.IntType == 3))
+		if (this.IntType == 3)
 			PlayerPrefs.SetInt("LType", 4);
-		if (((int)this.IntType == 4))
+		if (this.IntType == 4)
 			PlayerPrefs.SetInt("LType", 5);
-		if (((int)this.IntType == 5))
+		if (this.IntType == 5)
 			PlayerPrefs.SetInt("LType", 0);
 	}
 

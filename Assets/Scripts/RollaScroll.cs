@@ -6,7 +6,7 @@ public class RollaScroll : MonoBehaviour
   public RectTransform RectTransforms;
   public virtual void Start()
   {
-    RectTransforms = gameObject.GetComponent(typeof(RectTransform)) as RectTransform;
+    RectTransforms = gameObject.GetComponent<RectTransform>();
   }
   public virtual void Update()
   {
