@@ -29,7 +29,7 @@ public class ButtonsAndScore : MonoBehaviour
 	private int MoneyPerRun;
 	public int MoneyPerScore;
 	
-	private object TotMoneyVar;
+	private int TotMoneyVar;
 	
 	public string Container1;
 	public string Container15;
@@ -67,15 +67,12 @@ public class ButtonsAndScore : MonoBehaviour
 	{	
 		ReplayB.SetActive(false);
 		BackB.SetActive(false);
-		var a = 0;
 	
 		// Color is a struct, so the changed copy must be assigned back to RankImg.color. This
 		// hides the rank badge until GameOver sets alpha to 1.
 		var c = RankImg.color;
-		float temp_RankImg_1;
-		var _temp_RankImg_ = c.a = temp_RankImg_1 = a;
-		Color temp_RankImg_2;
-		var _temp_RankImg_2 = RankImg.color = temp_RankImg_2 = c;
+		c.a = 0;
+		RankImg.color = c;
 	
 		// Each skin number belongs to exactly one of these lists, so at most one block runs. A
 		// value in no list, such as 0 or 1, leaves EquipedKnife at 0 and the Container keys unset.
@@ -295,14 +292,11 @@ public class ButtonsAndScore : MonoBehaviour
 		
 		BG.SetActive(true);
 		
-		var a = 1;
 	
 		// Same copy-and-assign step as in Awake. Alpha 1 makes the badge visible.
 		var t = RankImg.color;
-		float g_RankImg_1;
-		var v = t.a = g_RankImg_1 = a;
-		Color f_RankImg_2;
-		var h = RankImg.color = f_RankImg_2 = t;
+		t.a = 1;
+		RankImg.color = t;
 		
 		// The new best is reported only when it beats the stored one. A tie does not count.
 		if (Score > PlayerPrefs.GetInt("BestScore"))
@@ -316,7 +310,7 @@ public class ButtonsAndScore : MonoBehaviour
 		// The run's money is added to the saved total before any level-up bonus, so a bonus adds
 		// on top of the new total.
 		TotMoneyVar = PlayerPrefs.GetInt("TotalMoney") + MoneyPerRun;
-		PlayerPrefs.SetInt("TotalMoney", (int)TotMoneyVar);
+		PlayerPrefs.SetInt("TotalMoney", TotMoneyVar);
 		TotalMoney.text = "TOTAL MONEY $" + TotMoneyVar;
 		Rank.text = "RANK";
 		
@@ -352,7 +346,7 @@ public class ButtonsAndScore : MonoBehaviour
 				{
 					Budget.text = "BUDGET $" + MoneyPerRun + " + <color=#ff00ffff>$500 (level up)</color>";
 					TotMoneyVar = PlayerPrefs.GetInt("TotalMoney") + 500;
-					PlayerPrefs.SetInt("TotalMoney", (int)TotMoneyVar);
+					PlayerPrefs.SetInt("TotalMoney", TotMoneyVar);
 					TotalMoney.text = "TOTAL MONEY $" + TotMoneyVar;
 				}
 				break;
@@ -363,7 +357,7 @@ public class ButtonsAndScore : MonoBehaviour
 				{
 					Budget.text = "BUDGET $" + MoneyPerRun + " + <color=#ff00ffff>$1000 (level up)</color>";
 					TotMoneyVar = PlayerPrefs.GetInt("TotalMoney") + 1000;
-					PlayerPrefs.SetInt("TotalMoney", (int)TotMoneyVar);
+					PlayerPrefs.SetInt("TotalMoney", TotMoneyVar);
 					TotalMoney.text = "TOTAL MONEY $" + TotMoneyVar;
 				}
 				break;
@@ -382,7 +376,7 @@ public class ButtonsAndScore : MonoBehaviour
 				{
 					Budget.text = "BUDGET $" + MoneyPerRun + " + <color=#ff00ffff>$2000 (level up)</color>";
 					TotMoneyVar = PlayerPrefs.GetInt("TotalMoney") + 2000;
-					PlayerPrefs.SetInt("TotalMoney", (int)TotMoneyVar);
+					PlayerPrefs.SetInt("TotalMoney", TotMoneyVar);
 					TotalMoney.text = "TOTAL MONEY $" + TotMoneyVar;
 				}
 				break;

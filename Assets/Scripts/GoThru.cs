@@ -9,10 +9,8 @@ public class GoThru : MonoBehaviour
     // Hook is 1.
     if (PlayerPrefs.GetInt("Hook") == 0)
     {
-        int random;
-        // The int overload of Random.Range excludes its upper bound, giving 0 to 9.
-        random = Random.Range(0,10);
-      PlayerPrefs.SetInt("ShowHook", random);
+      // The int overload of Random.Range excludes its upper bound, giving 0 to 9.
+      PlayerPrefs.SetInt("ShowHook", Random.Range(0,10));
       PlayerPrefs.SetInt("Hook", 1);
     }
     // Waits 0.2 seconds before loading the menu.

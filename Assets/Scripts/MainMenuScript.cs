@@ -149,17 +149,14 @@ public class MainMenuScript : MonoBehaviour
         {
             CustomMMlock.SetActive(false);
             LockMMTextNotify.SetActive(false);
-            int alpha = 1;
             Color arenaColor = EagleArena.color;
-            arenaColor.b = alpha;
+            arenaColor.b = 1;
             EagleArena.color = arenaColor;
-            int x = 1;
             arenaColor = EagleArena.color;
-            arenaColor.r = x;
+            arenaColor.r = 1;
             EagleArena.color = arenaColor;
-            int y = 1;
             arenaColor = EagleArena.color;
-            arenaColor.g = y;
+            arenaColor.g = 1;
             EagleArena.color = arenaColor;
         }
     }
