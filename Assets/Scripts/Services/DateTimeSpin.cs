@@ -42,12 +42,12 @@ public class DateTimeSpin : MonoBehaviour {
 
 
 		NextSpin = SpinDate;
-		NextSpin.AddHours (12);
+		NextSpin.Add (Twelwe);
 
 
 		Difference = DateTime.Now.Subtract (SpinDate);
 		// Strictly more than twelve hours; exactly twelve still counts as not ready.
-		if (Difference.TotalHours > 12) {
+		if (Difference > Twelwe) {
 			SpinIsReady = true;
 		} else {
 			TimeText.text = CurrentRange.ToString ();
@@ -101,7 +101,7 @@ public class DateTimeSpin : MonoBehaviour {
 
 		SpinIsReady = false;
 		NextSpin = SpinDate;
-		NextSpin.AddHours (12);
+		NextSpin.Add (Twelwe);
 	}
 
 }
