@@ -40,10 +40,6 @@ public class BackgroundScroll : MonoBehaviour
 
 	public SpriteRenderer LetterA;
 
-	public BackgroundScroll()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		if (Application.loadedLevelName == "MainMenu")

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class hatScript : MonoBehaviour
 {
-	public hatScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// The impulse is applied off-centre at world point (-3, 1), so the hat spins as it flies
