@@ -433,8 +433,7 @@ public class MainMenuScript : MonoBehaviour
             PlayerPrefs.SetInt("BUY" + (PrizeIs - 54) + "2", 1);
         if (PrizeIs > 64 && PrizeIs < 74)
             PlayerPrefs.SetInt("BSC" + (PrizeIs - 63) + "15", 1);
-        // Codes 74 and 75 give BUY01 and BUY11. Code 74 also falls in the 65 to 73 band's
-        // neighbour, but not inside it.
+        // Codes 74 and 75 give BUY01 and BUY11, the standard knives' golden skins.
         if (PrizeIs > 73 && PrizeIs < 76)
             PlayerPrefs.SetInt("BUY" + (PrizeIs - 74) + "1", 1);
         if (PrizeIs > 75 && PrizeIs < 85)
